@@ -1,7 +1,7 @@
 // Stand-in for Basler's pylon C.NET driver (PylonC.NET) and the GigE mono camera behind it, which can't be had here.
 // The connected cameras are the binary PGM (P5) files listed in the environment variable PYLON_STUB_CAMERAS,
 // separated by Path.PathSeparator. An open camera keeps each feature value it is given and traces it on standard error;
-// a grab reads the camera's file at that moment, mirrored left to right while ReverseX is true.
+// a grab reads the camera's file at that moment, mirrored left to right while ReverseX is true and top to bottom while ReverseY is.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -69,7 +69,7 @@ namespace PylonC.NET
         public const uint cPylonAccessModeStream = 2;
         public const uint cPylonAccessModeExclusive = 4;
 
-        private static readonly string[] s_Features = { "PixelFormat", "TriggerSelector", "TriggerMode", "AcquisitionMode", "ReverseX", "ExposureTimeAbs", "GevSCPSPacketSize", "EnumEntry_PixelFormat_Mono8", "EnumEntry_TriggerSelector_FrameStart" };
+        private static readonly string[] s_Features = { "PixelFormat", "TriggerSelector", "TriggerMode", "AcquisitionMode", "ReverseX", "ReverseY", "ExposureTimeAbs", "GevSCPSPacketSize", "EnumEntry_PixelFormat_Mono8", "EnumEntry_TriggerSelector_FrameStart" };
         private static readonly List<PYLON_DEVICE_HANDLE> s_OpenDevices = new List<PYLON_DEVICE_HANDLE>();
         private static string[] s_Cameras = new string[0];
 
@@ -212,11 +212,13 @@ namespace PylonC.NET
             }
             object reverseX;
             bool mirror = hDev.m_Values.TryGetValue("ReverseX", out reverseX) && (bool)reverseX;
+            object reverseY;
+            bool flip = hDev.m_Values.TryGetValue("ReverseY", out reverseY) && (bool)reverseY;
             for (int y = 0; y < height; y++)
             {
                 for (int x = 0; x < width; x++)
                 {
-                    buffer.Array[y * width + x] = pixels[y * width + (mirror ? width - 1 - x : x)];
+                    buffer.Array[y * width + x] = pixels[(flip ? height - 1 - y : y) * width + (mirror ? width - 1 - x : x)];
                 }
             }
             grabResult = new PylonGrabResult_t { Status = EPylonGrabStatus.Grabbed, SizeX = width, SizeY = height };
