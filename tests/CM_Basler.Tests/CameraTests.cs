@@ -65,10 +65,10 @@ namespace CM_Basler.Tests
         [Fact]
         public void InitCameraDeviceOpensTheCamerasSwitchedOnInNameOrder()
         {
-            Class_CameraBasic camera = Start("Open0=1\nOpen1=1\nRX0=1", "camB.pgm", "camA.pgm");
+            Class_CameraBasic camera = Start("Open0=1\nOpen1=1\nRX0=1\nRY1=1", "camB.pgm", "camA.pgm");
             Assert.Equal(2, camera.InitCameraDevice());
             Assert.Equal(new byte[] { 3, 2, 1, 6, 5, 4 }, camera.GetCameraIntptr(0).GetRawData());
-            Assert.Equal(PixelsB, camera.GetCameraIntptr(1).GetRawData());
+            Assert.Equal(new byte[] { 40, 50, 60, 10, 20, 30 }, camera.GetCameraIntptr(1).GetRawData());
         }
 
         [Fact]

@@ -148,6 +148,10 @@ namespace CM_Basler
                                     {
                                         Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseX", false);
                                     }
+                                    if (Pylon.DeviceFeatureIsWritable(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY"))
+                                    {
+                                        Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY", RY0 == 1);
+                                    }
                                     camOpenCount++;
                                 }
                             }
@@ -171,6 +175,10 @@ namespace CM_Basler
                                     else
                                     {
                                         Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseX", false);
+                                    }
+                                    if (Pylon.DeviceFeatureIsWritable(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY"))
+                                    {
+                                        Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY", RY1 == 1);
                                     }
                                     camOpenCount++;
                                 }
@@ -196,6 +204,10 @@ namespace CM_Basler
                                     {
                                         Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseX", false);
                                     }
+                                    if (Pylon.DeviceFeatureIsWritable(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY"))
+                                    {
+                                        Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY", RY2 == 1);
+                                    }
                                     camOpenCount++;
                                 }
                             }
@@ -219,6 +231,10 @@ namespace CM_Basler
                                     else
                                     {
                                         Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseX", false);
+                                    }
+                                    if (Pylon.DeviceFeatureIsWritable(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY"))
+                                    {
+                                        Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY", RY3 == 1);
                                     }
                                     camOpenCount++;
                                 }
@@ -244,6 +260,10 @@ namespace CM_Basler
                                     {
                                         Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseX", false);
                                     }
+                                    if (Pylon.DeviceFeatureIsWritable(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY"))
+                                    {
+                                        Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY", RY4 == 1);
+                                    }
                                     camOpenCount++;
                                 }
                             }
@@ -267,6 +287,10 @@ namespace CM_Basler
                                     else
                                     {
                                         Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseX", false);
+                                    }
+                                    if (Pylon.DeviceFeatureIsWritable(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY"))
+                                    {
+                                        Pylon.DeviceSetBooleanFeature(m_ListImageProvider[camOpenCount].m_hDevice, "ReverseY", RY5 == 1);
                                     }
                                     camOpenCount++;
                                 }

@@ -729,7 +729,7 @@ namespace CM_Basler
             label1.Name = "label1";
             label1.Size = new Size(293, 12);
             label1.TabIndex = 16;
-            label1.Text = "注意:    Basler相机Y镜像无效;  所有参数重启生效 ";
+            label1.Text = "注意:    Basler相机Y镜像需相机支持;  所有参数重启生效 ";
             // 
             // label2
             // 
