@@ -18,7 +18,7 @@ namespace CM_Basler
     {
         public struct CameraData
         {
-            public PylonGrabResult_t m_GarbResult;
+            public PylonGrabResult_t m_GrabResult;
             public PylonBuffer<byte> m_img_Buff;
             public Image<Gray, byte> m_img_Out;
             public byte[] m_img_bytes;
@@ -304,7 +304,7 @@ namespace CM_Basler
 
                 for (int i = 0; i < camOpenCount; i++)
                 {
-                    m_CameraInfo[i].m_GarbResult = new PylonGrabResult_t();
+                    m_CameraInfo[i].m_GrabResult = new PylonGrabResult_t();
                     m_CameraInfo[i].m_img_Ptr = IntPtr.Zero;
 
                     CameraInitPara(i);
@@ -402,17 +402,17 @@ namespace CM_Basler
             DateTime now = DateTime.Now;
             try
             {
-                if (!Pylon.DeviceGrabSingleFrame(m_ListImageProvider[index].m_hDevice, 0, ref m_CameraInfo[index].m_img_Buff, out m_CameraInfo[index].m_GarbResult, 1000))
+                if (!Pylon.DeviceGrabSingleFrame(m_ListImageProvider[index].m_hDevice, 0, ref m_CameraInfo[index].m_img_Buff, out m_CameraInfo[index].m_GrabResult, 1000))
                 {
                     throw new Exception("GrabSingle_Err");
                 }
-                if (m_CameraInfo[index].m_GarbResult.Status == EPylonGrabStatus.Grabbed && m_CameraInfo[index].m_GarbResult.SizeX != -1)
+                if (m_CameraInfo[index].m_GrabResult.Status == EPylonGrabStatus.Grabbed && m_CameraInfo[index].m_GrabResult.SizeX != -1)
                 {
                     if (m_CameraInfo[index].m_img_Out != null)
                     {
                         m_CameraInfo[index].m_img_Out.Dispose();
                     }
-                    m_CameraInfo[index].m_img_Out = new Image<Gray, byte>(m_CameraInfo[index].m_GarbResult.SizeX, m_CameraInfo[index].m_GarbResult.SizeY, m_CameraInfo[index].m_GarbResult.SizeX, m_CameraInfo[index].m_img_Buff.Pointer);
+                    m_CameraInfo[index].m_img_Out = new Image<Gray, byte>(m_CameraInfo[index].m_GrabResult.SizeX, m_CameraInfo[index].m_GrabResult.SizeY, m_CameraInfo[index].m_GrabResult.SizeX, m_CameraInfo[index].m_img_Buff.Pointer);
                 }
                 else
                 {
