@@ -112,8 +112,8 @@ namespace CM_Basler
                 List<string> listKeys = new List<string>();
                 for (int i = 0; i < devices.Count; i++)
                 {
-                    PYLON_DEVICE_INFO_HANDLE hDevicess = Pylon.GetDeviceInfoHandle((uint)i);
-                    string propertyValue = Pylon.DeviceInfoGetPropertyValueByName(hDevicess, "FriendlyName");
+                    PYLON_DEVICE_INFO_HANDLE hDevice = Pylon.GetDeviceInfoHandle((uint)i);
+                    string propertyValue = Pylon.DeviceInfoGetPropertyValueByName(hDevice, "FriendlyName");
                     listKeys.Add(propertyValue);
                 }
                 listKeys.Sort();
