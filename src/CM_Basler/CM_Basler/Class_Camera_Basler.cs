@@ -377,14 +377,13 @@ namespace CM_Basler
 
         public override void SetCameraExposure(int index, int Exposure)
         {
-            double exposure = Exposure;
             try
             {
                 if (Pylon.DeviceFeatureIsAvailable(m_ListImageProvider[index].m_hDevice, "ExposureTimeAbs"))
                 {
-                    Pylon.DeviceSetFloatFeature(m_ListImageProvider[index].m_hDevice, "ExposureTimeAbs", exposure);
+                    Pylon.DeviceSetFloatFeature(m_ListImageProvider[index].m_hDevice, "ExposureTimeAbs", Exposure);
                 }
-                ShowFormOutput("设置曝光：" + exposure);
+                ShowFormOutput("设置曝光：" + Exposure);
             }
             catch (Exception ex)
             {
@@ -399,7 +398,6 @@ namespace CM_Basler
                 FormTextShow.Form_Output.Instance.ShowTexts("CM_Basler取图开始");
                 Class_CCDNote.Instance.WriteNote(CCDNoteType.AXIS, "CM_Basler取图开始");
             }
-            DateTime now = DateTime.Now;
             try
             {
                 if (!Pylon.DeviceGrabSingleFrame(m_ListImageProvider[index].m_hDevice, 0, ref m_CameraInfo[index].m_img_Buff, out m_CameraInfo[index].m_GrabResult, 1000))
